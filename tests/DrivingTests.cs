@@ -1,0 +1,48 @@
+using UnityEngine;
+using Xunit;
+
+public class DrivingTests : SceneTest
+{
+    [Fact]
+    public void J10_UpArrowSpeedsUpToUpgradedTopSpeedAndReleaseCoastsToRest()
+    {
+        PlayerPrefs.SetFloat(Utils.SPEED_BAR, 50);
+        var tank = PlayerTank();
+        var left = tank.transform.FindChild("Lefttrack").GetComponent<MoveTrackC>();
+
+        Host.SetKey(KeyCode.UpArrow, true);
+        Host.Frames(300);
+        // Top speed 20.5 at level 50, passed by at most one step of 5 * 0.02.
+        Assert.InRange(tank.currentVelocity, 20.5f, 20.61f);
+        Assert.Equal(1, left.GearStatus);
+        Assert.Equal(tank.currentVelocity, left.speed);
+        Assert.True(left.GetComponent<Renderer>().material.mainTextureOffset.y > 0);
+        Assert.True(tank.transform.position.z > 50);
+
+        Host.SetKey(KeyCode.UpArrow, false);
+        Host.Frames(300);
+        Assert.Equal(0, tank.currentVelocity);
+        Assert.Equal(0, left.GearStatus);
+    }
+
+    [Fact]
+    public void J13_FingerDraggedRightOnPositionalPadTurnsTankRight()
+    {
+        var pad = Gui("Pad", 0, 0, 200, 200).gameObject.AddComponent<TouchPadPositional>();
+        var tank = PlayerTank();
+        Host.SetTouches(Finger(TouchPhase.Began, new Vector2(100, 100)));
+        Host.Frame();
+        for (int i = 0; i < 30; i++)
+        {
+            Host.SetTouches(Finger(TouchPhase.Moved, new Vector2(150, 100)));
+            Host.Frame();
+        }
+
+        Assert.Equal(1f, CrossPlatformInput.GetAxis("Horizontal"));
+        Assert.True((tank.transform.rotation * Vector3.forward).x > 0.1f);
+
+        Host.SetTouches(Finger(TouchPhase.Ended, new Vector2(150, 100)));
+        Host.Frame();
+        Assert.Equal(0f, CrossPlatformInput.GetAxis("Horizontal"));
+    }
+}

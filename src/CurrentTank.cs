@@ -33,12 +33,12 @@ public class CurrentTank : MonoBehaviour {
                     PlayerPrefs.SetString(Utils.CurrentTANK, "Al_Khalid");
                 }
                 else
-                    if(currentTank.Equals("Leopard 2A7"))
+                    if(currentTank.Equals("Leopard_2A7"))
                     {
                         TankPart1.GetComponent<Renderer>().material.mainTexture = TankTexture[2];
                         TankPart2.GetComponent<Renderer>().material.mainTexture = TankTexture[2];
                         TankPart3.GetComponent<Renderer>().material.mainTexture = TankTexture[2];
-                        PlayerPrefs.SetString(Utils.CurrentTANK, "Leopard 2A7");
+                        PlayerPrefs.SetString(Utils.CurrentTANK, "Leopard_2A7");
                     }	
 	}
 	

@@ -85,7 +85,8 @@ public class EnemyDeath : MonoBehaviour {
 
 		
 		
-		else if (PlayerPrefs.GetFloat (Utils.DAMAGE_BAR) == 0) {
+		else {
+		if (PlayerPrefs.GetFloat (Utils.DAMAGE_BAR) == 0) {
 			damage = 20.0f;
 		} else if (PlayerPrefs.GetFloat (Utils.DAMAGE_BAR) == 25) {
 			damage = 30.0f;
@@ -108,6 +109,7 @@ public class EnemyDeath : MonoBehaviour {
 		} else if (PlayerPrefs.GetFloat (Utils.ARMOR_BAR) == 100) {
 			cash_on_kill = 200;
 		}
+		}
 	}
 	
 	// Update is called once per frame
@@ -116,10 +118,11 @@ public class EnemyDeath : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider col){
-		// Health is read before this hit is applied, so the wreck branch below runs only for hits
-		// after the killing one, during the delay before removal.
+		// The hit is applied first, so the killing hit wrecks the tank; hits during the delay
+		// before removal wreck it again.
 		if (col.gameObject.tag == "Ball") {
 			Instantiate(ExplosionEffect,transform.position,transform.rotation);
+			ApplyDamage(damage);
 			if(health < 1){
 				gameObject.GetComponent<MoveToWards>().enabled = false;
 				transform.FindChild("turret").GetComponent<CheckDistnce>().enabled =false;
@@ -143,7 +146,6 @@ public class EnemyDeath : MonoBehaviour {
 			}
 			if(PlayerPrefs.GetInt(Utils.Sound)==1)
 			   hit_sound.Play();
-			ApplyDamage(damage);
 		}
 	}
 

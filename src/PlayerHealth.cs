@@ -92,25 +92,25 @@ public class PlayerHealth : MonoBehaviour {
 		if(PlayerPrefs.GetString(Utils.CurrentTANK).Equals ("Al_Khalid"))
 		{
 			//Damage Handling
-			if(PlayerPrefs.GetFloat(Utils.TANKB_DAMAGE_BAR)==0)
+			if(PlayerPrefs.GetFloat(Utils.TANKB_ARMOR_BAR)==0)
 			{
 				// Armour bar 0, 25, 50, 75 and 100 gives 6.5, 6, 5, 4 and 3 damage per hit; other
 				// stored values keep the Inspector value.
 				damage = 6.5f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.TANKB_DAMAGE_BAR)==25)
+			else if(PlayerPrefs.GetFloat(Utils.TANKB_ARMOR_BAR)==25)
 			{
 				damage = 6f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.TANKB_DAMAGE_BAR)==50)
+			else if(PlayerPrefs.GetFloat(Utils.TANKB_ARMOR_BAR)==50)
 			{
 				damage = 5f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.TANKB_DAMAGE_BAR)==75)
+			else if(PlayerPrefs.GetFloat(Utils.TANKB_ARMOR_BAR)==75)
 			{
 				damage = 4f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.TANKB_DAMAGE_BAR)==100)
+			else if(PlayerPrefs.GetFloat(Utils.TANKB_ARMOR_BAR)==100)
 			{
 				damage = 3f;
 			}
@@ -119,23 +119,23 @@ public class PlayerHealth : MonoBehaviour {
 		else if(PlayerPrefs.GetString(Utils.CurrentTANK).Equals ("Leopard_2A7"))
 		{
 			//Damage Handling
-			if(PlayerPrefs.GetFloat(Utils.TANKC_DAMAGE_BAR)==0)
+			if(PlayerPrefs.GetFloat(Utils.TANKC_ARMOR_BAR)==0)
 			{
 				damage = 6.5f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.TANKC_DAMAGE_BAR)==25)
+			else if(PlayerPrefs.GetFloat(Utils.TANKC_ARMOR_BAR)==25)
 			{
 				damage = 6f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.TANKC_DAMAGE_BAR)==50)
+			else if(PlayerPrefs.GetFloat(Utils.TANKC_ARMOR_BAR)==50)
 			{
 				damage = 5f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.TANKC_DAMAGE_BAR)==75)
+			else if(PlayerPrefs.GetFloat(Utils.TANKC_ARMOR_BAR)==75)
 			{
 				damage = 4f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.TANKC_DAMAGE_BAR)==100)
+			else if(PlayerPrefs.GetFloat(Utils.TANKC_ARMOR_BAR)==100)
 			{
 				damage = 3f;
 			}
@@ -143,23 +143,23 @@ public class PlayerHealth : MonoBehaviour {
 		else
 		{
 			//Damage Handling
-			if(PlayerPrefs.GetFloat(Utils.DAMAGE_BAR)==0)
+			if(PlayerPrefs.GetFloat(Utils.ARMOR_BAR)==0)
 			{
 				damage = 6.5f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.DAMAGE_BAR)==25)
+			else if(PlayerPrefs.GetFloat(Utils.ARMOR_BAR)==25)
 			{
 				damage = 6f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.DAMAGE_BAR)==50)
+			else if(PlayerPrefs.GetFloat(Utils.ARMOR_BAR)==50)
 			{
 				damage = 5f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.DAMAGE_BAR)==75)
+			else if(PlayerPrefs.GetFloat(Utils.ARMOR_BAR)==75)
 			{
 				damage = 4f;
 			}
-			else if(PlayerPrefs.GetFloat(Utils.DAMAGE_BAR)==100)
+			else if(PlayerPrefs.GetFloat(Utils.ARMOR_BAR)==100)
 			{
 				damage = 3f;
 			}

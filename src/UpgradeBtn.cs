@@ -383,7 +383,7 @@ public class UpgradeBtn : MonoBehaviour {
         else if (tank_name.Equals("Leopard_2A7"))
         {
             // disable upgrades for locked tank
-            if (PlayerPrefs.GetString(Utils.TankB_STATUS).Equals("Locked"))
+            if (PlayerPrefs.GetString(Utils.TankC_STATUS).Equals("Locked"))
                 UpGradePanel.SetActive(false);
             else
             {

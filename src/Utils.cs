@@ -57,17 +57,17 @@ public sealed class Utils  {
 	
 	//TANKB STRINGS
 
-	public static string TANKB_ARMOR_BAR = "ARMOR_BAR";
-	public static string TANKB_SPEED_BAR = "SPEED_BAR";
-	public static string TANKB_RELOAD_BAR = "reloadTIME_bar";
-	public static string TANKB_DAMAGE_BAR = "DAMAGE_BAR";
+	public static string TANKB_ARMOR_BAR = "TANKB_ARMOR_BAR";
+	public static string TANKB_SPEED_BAR = "TANKB_SPEED_BAR";
+	public static string TANKB_RELOAD_BAR = "TANKB_RELOAD_BAR";
+	public static string TANKB_DAMAGE_BAR = "TANKB_DAMAGE_BAR";
 
 	//TANKC STRINGS
 
-	public static string TANKC_ARMOR_BAR = "ARMOR_BAR";
-	public static string TANKC_SPEED_BAR = "SPEED_BAR";
-	public static string TANKC_RELOAD_BAR = "reloadTIME_bar";
-	public static string TANKC_DAMAGE_BAR = "DAMAGE_BAR";
+	public static string TANKC_ARMOR_BAR = "TANKC_ARMOR_BAR";
+	public static string TANKC_SPEED_BAR = "TANKC_SPEED_BAR";
+	public static string TANKC_RELOAD_BAR = "TANKC_RELOAD_BAR";
+	public static string TANKC_DAMAGE_BAR = "TANKC_DAMAGE_BAR";
 
 	//MISSION STRINGS
 

@@ -65,4 +65,47 @@ public abstract class SceneTest
         }
         return move;
     }
+
+    /// <summary>An object kept out of the scene for Instantiate, as a prefab is.</summary>
+    protected static GameObject Prefab(string name, string tag = "Untagged")
+    {
+        var go = new GameObject(name);
+        go.tag = tag;
+        Host.MakePrefab(go);
+        return go;
+    }
+
+    protected static GameObject Child(GameObject parent, string name)
+    {
+        var go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    /// <summary>An enemy tank as EnemyCreate's prefab holds it: a "turret" child aims and fires.</summary>
+    protected static EnemyDeath Enemy(Vector3 position)
+    {
+        var enemy = new GameObject("Enemy");
+        enemy.tag = "Enemy";
+        enemy.transform.position = position;
+        var death = enemy.AddComponent<EnemyDeath>();
+        death.hit_sound = enemy.AddComponent<AudioSource>();
+        death.ExplosionEffect = Prefab("Explosion");
+        enemy.AddComponent<MoveToWards>().speed = 5;
+        var turret = Child(enemy, "turret").AddComponent<CheckDistnce>();
+        turret.enemyrotation = enemy;
+        turret.fire_sound = turret.gameObject.AddComponent<AudioSource>();
+        turret.spawnPoint = Child(turret.gameObject, "Muzzle").transform;
+        turret.bulletObject = Prefab("EnemyShell", "EnemyFire");
+        turret.fireEffect = Prefab("EnemyFlash");
+        return death;
+    }
+
+    /// <summary>A shell's collider, tagged as the game tags the player's ("Ball") or the enemies' ("EnemyFire").</summary>
+    protected static Collider Shell(string tag)
+    {
+        var go = new GameObject(tag);
+        go.tag = tag;
+        return go.AddComponent<BoxCollider>();
+    }
 }

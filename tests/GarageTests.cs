@@ -82,4 +82,103 @@ public class GarageTests : SceneTest
         Host.Frame();
         Assert.True(panel.activeSelf);
     }
+
+    /// <summary>The garage's Next, Back and unlock buttons, sharing the three tanks and their bars.</summary>
+    static SelectTank[] Garage()
+    {
+        var next = Gui("Next", 0, 0);
+        var back = Gui("Back", 100, 0);
+        var unlock = Gui("Unlock", 200, 0);
+        var tanks = new[] { new GameObject("Panzer"), new GameObject("Al_Khalid"), new GameObject("Leopard_2A7") };
+        var locks = new[] { new GameObject("Lock1"), new GameObject("Lock2") };
+        GameObject bars = new GameObject("Bars");
+        GUIText name = Label("TankName");
+        var scripts = new SelectTank[3];
+        GUITexture[] guis = { next, back, unlock };
+        for (int i = 0; i < 3; i++)
+        {
+            scripts[i] = guis[i].gameObject.AddComponent<SelectTank>();
+            scripts[i].btn = (SelectTank.ArrowsBtn)i;
+            scripts[i].gui_next = next;
+            scripts[i].gui_back = back;
+            scripts[i].tanks = tanks;
+            scripts[i].tanklock = locks;
+            scripts[i].bars = bars;
+            scripts[i].Tank_name = name;
+            scripts[i].Armor_bar = Child(bars, "Armor");
+            scripts[i].Speed_bar = Child(bars, "Speed");
+            scripts[i].Damage_bar = Child(bars, "Damage");
+            scripts[i].ReloadTime_bar = Child(bars, "Reload");
+            scripts[i].BG_music = Audio("Music");
+            scripts[i].btn_sound = Audio("Click");
+        }
+        return scripts;
+    }
+
+    [Fact]
+    public void J5_NextAndBackBrowseTheTanks()
+    {
+        PlayerPrefs.SetString(Utils.TankC_STATUS, "UnLocked");
+        PlayerPrefs.SetFloat(Utils.TANKC_SPEED_BAR, 75);
+        SelectTank[] garage = Garage();
+        SelectTank next = garage[0], back = garage[1];
+        Host.Frame();
+        Assert.Equal("PANZER", next.Tank_name.text);
+        Assert.Equal(0.094f, next.gui_back.color.a);
+
+        next.SendMessage("OnMouseUp");
+        Assert.True(next.tanks[1].activeSelf);
+        Assert.False(next.tanks[0].activeSelf);
+        Assert.Equal("Al Khalid", next.Tank_name.text);
+        Assert.False(next.bars.activeSelf);
+        Assert.True(next.tanklock[0].activeSelf);
+        Assert.Equal("Panzer", PlayerPrefs.GetString(Utils.CurrentTANK));
+
+        Tap(next.gui_next);
+        Tap(next.gui_next);
+        Assert.True(next.tanks[2].activeSelf);
+        Assert.False(next.tanks[1].activeSelf);
+        Assert.Equal("Leopard 2A7", next.Tank_name.text);
+        Assert.True(next.bars.activeSelf);
+        Assert.Equal(0.75f, next.Speed_bar.transform.localScale.x);
+        Assert.Equal(0.094f, next.gui_next.color.a);
+        Assert.Equal("Leopard_2A7", PlayerPrefs.GetString(Utils.CurrentTANK));
+
+        back.SendMessage("OnMouseUp");
+        back.SendMessage("OnMouseUp");
+        back.SendMessage("OnMouseUp");
+        Assert.True(next.tanks[0].activeSelf);
+        Assert.Equal("Panzer", PlayerPrefs.GetString(Utils.CurrentTANK));
+    }
+
+    [Fact]
+    public void J6_UnlockTakesTheMoneyOnceAtTheThresholds()
+    {
+        PlayerPrefs.SetInt(Utils.KILL_COUNT, 250);
+        PlayerPrefs.SetInt(Utils.TOTAL_DOLLAR, 3000);
+        var unlockButtons = new GameObject("UnlockButtons").AddComponent<UnlockBtn>();
+        unlockButtons.unlockbtn = new[] { Gui("Unlock1"), Gui("Unlock2") };
+        SelectTank[] garage = Garage();
+        Host.Frame();
+        Assert.Equal(0.5f, unlockButtons.unlockbtn[0].color.a);
+        Assert.Equal(0.094f, unlockButtons.unlockbtn[1].color.a);
+
+        garage[0].SendMessage("OnMouseUp");
+        garage[2].SendMessage("OnMouseUp");
+        garage[2].SendMessage("OnMouseUp");
+        Assert.Equal(500, PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR));
+        Assert.Equal("UnLocked", PlayerPrefs.GetString(Utils.TankB_STATUS));
+        Assert.False(garage[0].tanklock[0].activeSelf);
+
+        // Tank 2 needs 500 kills as well as 5000 money.
+        PlayerPrefs.SetInt(Utils.TOTAL_DOLLAR, 6000);
+        garage[0].SendMessage("OnMouseUp");
+        garage[2].SendMessage("OnMouseUp");
+        Assert.Equal(6000, PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR));
+        Assert.Equal("", PlayerPrefs.GetString(Utils.TankC_STATUS));
+        PlayerPrefs.SetInt(Utils.KILL_COUNT, 500);
+        garage[2].SendMessage("OnMouseUp");
+        Assert.Equal(1000, PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR));
+        Assert.False(garage[0].tanklock[1].activeSelf);
+    }
 }

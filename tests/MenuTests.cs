@@ -70,4 +70,124 @@ public class MenuTests : SceneTest
         Assert.Same(on, sound.btns_gui.texture);
         Assert.True(sound.BG_music.isPlaying);
     }
+
+    [Fact]
+    public void J3_TabNamedInSelectedBtnShowsItsSelectedTexture()
+    {
+        var tabs = new[] { new GameObject("Tanks"), new GameObject("Mission") };
+        var highlight = tabs[0].AddComponent<SelectedBtn>();
+        highlight.Buttons = tabs;
+        highlight.selected_Texture = new Texture[] { new Texture2D(), new Texture2D() };
+        highlight.normal_Texture = new Texture[] { new Texture2D(), new Texture2D() };
+        foreach (GameObject tab in tabs)
+            tab.AddComponent<GUITexture>();
+        Host.Frame();
+        Assert.Same(highlight.selected_Texture[0], tabs[0].GetComponent<GUITexture>().texture);
+        Assert.Same(highlight.normal_Texture[1], tabs[1].GetComponent<GUITexture>().texture);
+
+        PlayerPrefs.SetString(Utils.SELECTEDBTN, "Mission");
+        Host.Frame();
+        Assert.Same(highlight.normal_Texture[0], tabs[0].GetComponent<GUITexture>().texture);
+        Assert.Same(highlight.selected_Texture[1], tabs[1].GetComponent<GUITexture>().texture);
+    }
+
+    [Fact]
+    public void J4_LabelsShowSavedTotalsAndFollowThem()
+    {
+        PlayerPrefs.SetInt(Utils.TOTAL_DOLLAR, 300);
+        PlayerPrefs.SetInt(Utils.BESTSCORE, 9);
+        PlayerPrefs.SetInt(Utils.CURRENTKILLS, 4);
+        PlayerPrefs.SetInt(Utils.KILL_COUNT, 12);
+        PlayerPrefs.SetInt(Utils.PLAYERSCORE, 6);
+        PlayerPrefs.SetInt(Utils.MISSION3_KILL_COUNT, 2);
+        Application.LoadLevel("Mission3");
+        Host.Frame();
+        var money = new GameObject("Money").AddComponent<UsersCueerncy>();
+        money.dollars = Label("MoneyText");
+        var best = new GameObject("Best").AddComponent<BestScore>();
+        best.BestKills = Label("BestText");
+        var current = new GameObject("Current").AddComponent<CurrentKills>();
+        current.Current_Kills = Label("CurrentText");
+        var total = new GameObject("Total").AddComponent<Kill_Count>();
+        total.kill_count = Label("TotalText");
+        var score = new GameObject("Score").AddComponent<PlayerScore>();
+        score.Kills = Label("ScoreText");
+        var mission = new GameObject("MissionKills").AddComponent<MissionKills>();
+        mission.missionkills = Label("MissionText");
+        Host.Frame();
+
+        Assert.Equal(" 300", money.dollars.text);
+        Assert.Equal(" 9", best.BestKills.text);
+        Assert.Equal(" 4", current.Current_Kills.text);
+        Assert.Equal("12", total.kill_count.text);
+        Assert.Equal(" 0", score.Kills.text);
+        Assert.Equal("2", mission.missionkills.text);
+        Assert.Equal("Mission3", PlayerPrefs.GetString(Utils.CURRENT_MISSION));
+
+        PlayerPrefs.SetInt(Utils.TOTAL_DOLLAR, 350);
+        PlayerPrefs.SetInt(Utils.KILL_COUNT, 13);
+        PlayerPrefs.SetInt(Utils.PLAYERSCORE, 1);
+        PlayerPrefs.SetInt(Utils.MISSION3_KILL_COUNT, 3);
+        Host.Frame();
+        Assert.Equal(" 350", money.dollars.text);
+        Assert.Equal("13", total.kill_count.text);
+        Assert.Equal(" 1", score.Kills.text);
+        Assert.Equal("3", mission.missionkills.text);
+    }
+
+    /// <summary>The five mission buttons of SelectMission, named as the scenes they load.</summary>
+    static SelectMission[] MissionButtons()
+    {
+        var missions = new GameObject[5];
+        var windows = new GameObject[5];
+        var locks = new GameObject[5];
+        var normal = new Texture[5];
+        var selected = new Texture[5];
+        for (int i = 0; i < 5; i++)
+        {
+            missions[i] = Gui("Mission" + (i + 1), 100 * i, 0).gameObject;
+            windows[i] = new GameObject("Requirement" + (i + 1));
+            locks[i] = new GameObject("Lock" + (i + 1));
+            normal[i] = new Texture2D();
+            selected[i] = new Texture2D();
+        }
+        var buttons = new SelectMission[5];
+        for (int i = 0; i < 5; i++)
+        {
+            buttons[i] = missions[i].AddComponent<SelectMission>();
+            buttons[i].btns = (SelectMission.Missionnum)i;
+            buttons[i].Missions = missions;
+            buttons[i].requirement_window = windows;
+            buttons[i].Missionlock = locks;
+            buttons[i].normal_texture = normal;
+            buttons[i].selected_texture = selected;
+            buttons[i].Loading_window = new GameObject("Loading");
+            buttons[i].btn_sound = Audio("Click");
+            buttons[i].BG_music = Audio("Music");
+        }
+        return buttons;
+    }
+
+    [Fact]
+    public void J8_MissionsUnlockByKillsAndOnlyUnlockedOnesLoad()
+    {
+        PlayerPrefs.SetString(Utils.CURRENT_MISSION, "Mission2");
+        PlayerPrefs.SetInt(Utils.MISSION1_KILL_COUNT, 5);
+        SelectMission[] buttons = MissionButtons();
+        SelectMission first = buttons[0];
+        Host.Frame();
+        Assert.Same(first.selected_texture[1], first.Missions[1].GetComponent<GUITexture>().texture);
+        Assert.Same(first.normal_texture[0], first.Missions[0].GetComponent<GUITexture>().texture);
+        Assert.False(first.Missionlock[1].activeSelf);
+        Assert.True(first.Missionlock[2].activeSelf);
+
+        // Mission3 needs 10 kills in Mission2: its window opens and nothing loads.
+        Tap(first.Missions[2].GetComponent<GUITexture>());
+        Assert.True(first.requirement_window[2].activeSelf);
+        Assert.Equal("", Application.loadedLevelName);
+        Assert.Equal("Mission2", PlayerPrefs.GetString(Utils.CURRENT_MISSION));
+
+        Tap(first.Missions[1].GetComponent<GUITexture>());
+        Assert.Equal("Mission2", Application.loadedLevelName);
+    }
 }

@@ -87,4 +87,115 @@ public class BattleTests : SceneTest
         Assert.Equal(0, PlayerPrefs.GetInt(Utils.PLAYERSCORE));
         Assert.Equal(0, Time.timeScale);
     }
+
+    static float Yaw(Transform t)
+    {
+        Vector3 f = t.rotation * Vector3.forward;
+        return (float)(System.Math.Atan2(f.x, f.z) * 180 / System.Math.PI);
+    }
+
+    [Fact]
+    public void J11_TurretTurnsAndGunTiltsWithinItsLimits()
+    {
+        var turret = new GameObject("Turret").AddComponent<MoveTurretC>();
+        var gun = new GameObject("Gun").AddComponent<MoveGunC>();
+        Host.SetKey(KeyCode.D, true);
+        Host.Frames(50);
+        Host.SetKey(KeyCode.D, false);
+        Assert.Equal(30f, Yaw(turret.transform), 1);
+        CrossPlatformInput.SetButton("MoveLeft", true);
+        Host.Frames(100);
+        CrossPlatformInput.SetButton("MoveLeft", false);
+        Assert.Equal(-30f, Yaw(turret.transform), 1);
+
+        Host.SetKey(KeyCode.S, true);
+        Host.Frames(500);
+        Host.SetKey(KeyCode.S, false);
+        Assert.InRange(gun.curRotation, 45f, 45.31f);
+        CrossPlatformInput.SetButton("MoveUp", true);
+        Host.Frames(500);
+        Assert.InRange(gun.curRotation, -5.31f, -5f);
+    }
+
+    [Fact]
+    public void J12_Fire1FiresAfterTheUpgradedReloadTime()
+    {
+        PlayerPrefs.SetFloat(Utils.RELOAD_BAR, 50);
+        MoveTankC tank = PlayerTank();
+        tank.spawnPoint = Child(tank.gameObject, "SpawnPoint").transform;
+        tank.spawnPoint.localPosition = new Vector3(0, 1, 3);
+        tank.bulletObject = Prefab("Shell", "Ball");
+        tank.fireEffect = Prefab("Flash", "Flash");
+        tank.fire_sound = Audio("Fire");
+        tank.transform.position = new Vector3(10, 0, 0);
+        Host.Frame();
+
+        Host.PressButton("Fire1");
+        Host.Frames(29);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("Ball"));
+        Host.Frames(3);
+        GameObject shell = Assert.Single(GameObject.FindGameObjectsWithTag("Ball"));
+        Assert.Equal(new Vector3(10, 1, 3).ToString(), shell.transform.position.ToString());
+        Assert.Single(GameObject.FindGameObjectsWithTag("Flash"));
+        Assert.False(tank.fire_sound.isPlaying);
+
+        PlayerPrefs.SetInt(Utils.Sound, 1);
+        CrossPlatformInput.SetButton("Fire1", true);
+        Host.Frame();
+        CrossPlatformInput.SetButton("Fire1", false);
+        Host.Frames(31);
+        Assert.Equal(2, GameObject.FindGameObjectsWithTag("Ball").Length);
+        Assert.True(tank.fire_sound.isPlaying);
+    }
+
+    [Fact]
+    public void J14_EnemiesSpawnEverySpawnTimeUpToTheCap()
+    {
+        PlayerPrefs.SetString(Utils.CURRENT_MISSION, "Mission1");
+        var create = new GameObject("EnemyCreate").AddComponent<EnemyCreate>();
+        create.enemy = Prefab("EnemyTank", "Enemy");
+        create.spawnPoints = new[] { new GameObject("Spawn1").transform, new GameObject("Spawn2").transform };
+        create.spawnPoints[0].position = new Vector3(50, 0, 0);
+        create.spawnPoints[1].position = new Vector3(-50, 0, 0);
+        Host.Frames(199);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("Enemy"));
+        Host.Frames(5);
+        GameObject first = Assert.Single(GameObject.FindGameObjectsWithTag("Enemy"));
+        Assert.Equal(50f, Mathf.Abs(first.transform.position.x));
+
+        Host.Frames(1000);
+        Assert.Equal(3, GameObject.FindGameObjectsWithTag("Enemy").Length);
+
+        PlayerPrefs.SetInt(Utils.PLAYERSCORE, 6);
+        Host.Frames(1000);
+        Assert.Equal(5, GameObject.FindGameObjectsWithTag("Enemy").Length);
+    }
+
+    [Fact]
+    public void J15_EnemyClosesInHoldsAtFifteenAndFiresEveryFourSeconds()
+    {
+        PlayerPrefs.SetInt(Utils.Sound, 1);
+        new GameObject("Player").tag = "Player";
+        EnemyDeath enemy = Enemy(new Vector3(0, 0, 60));
+        Transform turret = enemy.transform.FindChild("turret");
+        Host.Frames(50);
+        Assert.Equal(55f, enemy.transform.position.z, 1);
+        Assert.True((turret.rotation * Vector3.forward).z < -0.99f);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("EnemyFire"));
+
+        Host.Frames(500);
+        Assert.InRange(enemy.transform.position.z, 14.9f, 15f);
+
+        Host.Reset();
+        PlayerPrefs.SetInt(Utils.Sound, 1);
+        new GameObject("Player").tag = "Player";
+        enemy = Enemy(new Vector3(0, 0, 20));
+        Host.Frame();
+        Assert.Single(GameObject.FindGameObjectsWithTag("EnemyFire"));
+        Assert.True(enemy.transform.FindChild("turret").GetComponent<CheckDistnce>().fire_sound.isPlaying);
+        Host.Frames(198);
+        Assert.Single(GameObject.FindGameObjectsWithTag("EnemyFire"));
+        Host.Frames(5);
+        Assert.Equal(2, GameObject.FindGameObjectsWithTag("EnemyFire").Length);
+    }
 }

@@ -198,4 +198,59 @@ public class BattleTests : SceneTest
         Host.Frames(5);
         Assert.Equal(2, GameObject.FindGameObjectsWithTag("EnemyFire").Length);
     }
+
+    [Fact]
+    public void J16_LeopardAtFullDamageKillsInOneHitAndOnlyBallsHurt()
+    {
+        PlayerPrefs.SetString(Utils.CurrentTANK, "Leopard_2A7");
+        PlayerPrefs.SetFloat(Utils.TANKC_DAMAGE_BAR, 100);
+        PlayerPrefs.SetFloat(Utils.TANKC_ARMOR_BAR, 100);
+        PlayerPrefs.SetString(Utils.CURRENT_MISSION, "Mission9");
+        new GameObject("Player").tag = "Player";
+        EnemyDeath enemy = Enemy(new Vector3(0, 0, 500));
+        Host.Frame();
+        enemy.SendMessage("OnTriggerEnter", Shell("EnemyFire"));
+        Assert.True(enemy.GetComponent<MoveToWards>().enabled);
+
+        enemy.SendMessage("OnTriggerEnter", Shell("Ball"));
+        Assert.False(enemy.GetComponent<MoveToWards>().enabled);
+        Assert.Equal(200, PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR));
+        Assert.Equal(1, PlayerPrefs.GetInt(Utils.KILL_COUNT));
+        Assert.Equal(0, PlayerPrefs.GetInt(Utils.MISSION1_KILL_COUNT));
+    }
+
+    [Fact]
+    public void J17_PickupsHealOnlyWithRegenerationAfterTheDelayAndPowerUpsSpawnWhileHurt()
+    {
+        PlayerPrefs.SetInt(Utils.BESTSCORE, 9);
+        PlayerHealth health = Player();
+        health.transform.position = new Vector3(0, 0, 0);
+        Host.Frame();
+        health.SendMessage("OnTriggerEnter", Shell("EnemyFire"));
+        health.SendMessage("OnTriggerEnter", Shell("EnemyFire"));
+        Assert.Equal(87f, health.hitPoints);
+
+        var heal = new Collision(Shell("Heal").gameObject);
+        health.SendMessage("OnCollisionEnter", heal);
+        Assert.Equal(87f, health.hitPoints);
+        Host.Frame();
+        Assert.False(heal.gameObject);
+
+        health.regenerateHealth = true;
+        health.SendMessage("OnCollisionEnter", new Collision(Shell("Heal").gameObject));
+        Assert.Equal(87f, health.hitPoints);
+        Host.Frames(400);
+        Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Heal"));
+        health.SendMessage("OnCollisionEnter", new Collision(Shell("Heal").gameObject));
+        Assert.Equal(90.25f, health.hitPoints);
+        health.SendMessage("OnCollisionEnter", new Collision(Shell("Healfull").gameObject));
+        Assert.Equal(100f, health.hitPoints);
+        Assert.Equal(1f, health.Health_bar.transform.localScale.x);
+
+        // Death below the best score keeps the best score.
+        PlayerPrefs.SetInt(Utils.PLAYERSCORE, 4);
+        while (health.hitPoints >= 1)
+            health.SendMessage("OnTriggerEnter", Shell("EnemyFire"));
+        Assert.Equal(9, PlayerPrefs.GetInt(Utils.BESTSCORE));
+    }
 }

@@ -181,4 +181,57 @@ public class GarageTests : SceneTest
         Assert.Equal(1000, PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR));
         Assert.False(garage[0].tanklock[1].activeSelf);
     }
+
+    [Fact]
+    public void J5_OnAndroidTheGarageTakesTouchesNotTheMouseAndEscapeGoesHome()
+    {
+        Host.SetPlatform(RuntimePlatform.Android);
+        SelectTank[] garage = Garage();
+        Host.Frame();
+        garage[0].SendMessage("OnMouseUp");
+        Assert.Equal(0, PlayerPrefs.GetInt(Utils.TANK_NO));
+        Tap(garage[0].gui_next);
+        Assert.Equal(1, PlayerPrefs.GetInt(Utils.TANK_NO));
+
+        Host.TapKey(KeyCode.Escape);
+        Host.Frame();
+        Assert.Equal("Home", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void J7_PricesFollowLevelsAndUnaffordableOrMaxedStatsDim()
+    {
+        PlayerPrefs.SetString(Utils.CurrentTANK, "Panzer");
+        PlayerPrefs.SetFloat(Utils.ARMOR_BAR, 75);
+        PlayerPrefs.SetFloat(Utils.SPEED_BAR, 100);
+        PlayerPrefs.SetInt(Utils.TOTAL_DOLLAR, 1000);
+        UpgradeBtn[] upgrade = UpgradePanel(out GameObject panel);
+        Host.Frame();
+        GUIText[] prices = upgrade[0].Dollars_To_Upgrade_bar;
+        GUITexture[] buttons = upgrade[0].upgrade_btns_disable;
+        Assert.True(panel.activeSelf);
+        Assert.Equal("1000", prices[0].text);
+        Assert.Equal("", prices[1].text);
+        Assert.Equal(0.094f, buttons[1].color.a);
+        Assert.Equal("200", prices[2].text);
+        Assert.Equal(0.5f, buttons[2].color.a);
+
+        Tap(buttons[0]);
+        Assert.Equal(100, PlayerPrefs.GetFloat(Utils.ARMOR_BAR));
+        Assert.Equal(0, PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR));
+        Assert.Equal("", prices[0].text);
+        Assert.Equal(0.094f, buttons[0].color.a);
+        Assert.Equal(0.094f, buttons[2].color.a);
+
+        upgrade[2].SendMessage("OnMouseUp");
+        Assert.Equal(0, PlayerPrefs.GetFloat(Utils.DAMAGE_BAR));
+
+        // A locked tank's panel is hidden.
+        Host.Reset();
+        PlayerPrefs.SetString(Utils.CurrentTANK, "Al_Khalid");
+        PlayerPrefs.SetString(Utils.TankB_STATUS, "Locked");
+        UpgradePanel(out panel);
+        Host.Frame();
+        Assert.False(panel.activeSelf);
+    }
 }

@@ -147,6 +147,7 @@ public class MenuTests : SceneTest
         {
             missions[i] = Gui("Mission" + (i + 1), 100 * i, 0).gameObject;
             windows[i] = new GameObject("Requirement" + (i + 1));
+            windows[i].SetActive(false);
             locks[i] = new GameObject("Lock" + (i + 1));
             normal[i] = new Texture2D();
             selected[i] = new Texture2D();
@@ -189,5 +190,69 @@ public class MenuTests : SceneTest
 
         Tap(first.Missions[1].GetComponent<GUITexture>());
         Assert.Equal("Mission2", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void J1_EachMenuButtonGoesToItsSceneOrLinkAndSoundOffSilencesMusic()
+    {
+        PlayerPrefs.SetInt(Utils.SET, 1);
+        PlayerPrefs.SetInt(Utils.Sound, 0);
+        PlayerPrefs.SetString(Utils.CURRENT_MISSION, "Mission4");
+        var tanks = MenuButton(mainmenu.Status.Tanks);
+        var rate = MenuButton(mainmenu.Status.Rate);
+        tanks.BG_music.Play();
+        Host.Frame();
+        Assert.False(tanks.BG_music.isPlaying);
+        Assert.Equal(0, PlayerPrefs.GetInt(Utils.Sound));
+
+        Tap(tanks.GetComponent<GUITexture>());
+        Assert.Equal("GARAGE", Application.loadedLevelName);
+        Assert.Equal("Tanks", PlayerPrefs.GetString(Utils.SELECTEDBTN));
+        Assert.True(tanks.BG_music.mute);
+
+        rate.SendMessage("OnMouseUp");
+        Assert.Contains("details?id=", Host.openedURL);
+        MenuButton(mainmenu.Status.More).SendMessage("OnMouseUp");
+        Assert.Contains("developer?id=", Host.openedURL);
+        MenuButton(mainmenu.Status.Battle).SendMessage("OnMouseUp");
+        Assert.Equal("Mission4", Application.loadedLevelName);
+        MenuButton(mainmenu.Status.Back).SendMessage("OnMouseUp");
+        Assert.Equal("Home", Application.loadedLevelName);
+        MenuButton(mainmenu.Status.selectMission).SendMessage("OnMouseUp");
+        Assert.Equal("SelectMission", Application.loadedLevelName);
+        Assert.Equal("Mission", PlayerPrefs.GetString(Utils.SELECTEDBTN));
+    }
+
+    [Fact]
+    public void J2_SavedSoundOffStartsSilentAndEscapeQuits()
+    {
+        PlayerPrefs.SetInt(Utils.Sound, 0);
+        var sound = SoundButton(out Texture2D on, out Texture2D off);
+        Host.Frame();
+        Assert.Same(off, sound.btns_gui.texture);
+        Assert.False(sound.BG_music.isPlaying);
+
+        Host.TapKey(KeyCode.Escape);
+        Host.Frame();
+        Assert.True(Host.quitRequested);
+    }
+
+    [Fact]
+    public void J8_FirstMissionAlwaysLoadsWithoutRequirementWindowAndEscapeGoesHome()
+    {
+        SelectMission[] buttons = MissionButtons();
+        Host.Frame();
+        Assert.Same(buttons[0].selected_texture[0], buttons[0].Missions[0].GetComponent<GUITexture>().texture);
+        Assert.False(buttons[0].Missionlock[0].activeSelf);
+
+        buttons[0].SendMessage("OnMouseUp");
+        Assert.DoesNotContain(buttons[0].requirement_window, window => window.activeSelf);
+        Assert.Equal("Mission1", Application.loadedLevelName);
+
+        Host.Reset();
+        MissionButtons();
+        Host.TapKey(KeyCode.Escape);
+        Host.Frame();
+        Assert.Equal("Home", Application.loadedLevelName);
     }
 }

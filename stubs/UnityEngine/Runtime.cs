@@ -197,7 +197,6 @@ namespace UnityEngine
         public static void MakePrefab(GameObject go)
         {
             Scene.objects.Remove(go);
-            go.inScene = false;
             foreach (Transform child in go.transform)
                 MakePrefab(child.gameObject);
         }

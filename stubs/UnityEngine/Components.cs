@@ -38,7 +38,7 @@ namespace UnityEngine
 
         public bool HitTest(Vector2 screenPosition)
         {
-            return enabled && gameObject.activeInHierarchy && GetScreenRect().Contains(screenPosition);
+            return GetScreenRect().Contains(screenPosition);
         }
     }
 

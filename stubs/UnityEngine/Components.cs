@@ -60,11 +60,10 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public float mass = 1;
         public Vector3 velocity;
 
-        /// <summary>A force over one 0.02 s physics step changes the velocity by force * 0.02 / mass.</summary>
-        public void AddForce(Vector3 force) { velocity = velocity + force * (0.02f / mass); }
+        /// <summary>A force over one 0.02 s physics step on a mass of 1 changes the velocity by force * 0.02.</summary>
+        public void AddForce(Vector3 force) { velocity = velocity + force * 0.02f; }
     }
 
     public class Collider : Component { }

@@ -9,8 +9,8 @@ public class EnemyCreate : MonoBehaviour {
 	private int envir_enemy=3;
 	void Start()
 	{
-		// First spawn comes after spawnTime seconds, then repeats at that interval.
-		InvokeRepeating ("Spawn", spawnTime, spawnTime);
+		// First spawn comes after spawnTime seconds; each Spawn schedules the next.
+		Invoke ("Spawn", spawnTime);
 	}
 
     void Spawn()
@@ -19,6 +19,7 @@ public class EnemyCreate : MonoBehaviour {
         {
             spawnTime = 2f;
         }
+        Invoke("Spawn", spawnTime);
         // The cap rises from 3 to 5 enemies once the score exceeds 5, or on any mission but
         // Mission1.
         if(PlayerPrefs.GetInt(Utils.PLAYERSCORE) > 5 || PlayerPrefs.GetString(Utils.CURRENT_MISSION) != "Mission1")

@@ -151,11 +151,11 @@ public class mainmenu : MonoBehaviour {
 		
 		
 
-		// Sound on plays the background music, and sound off mutes it rather than stopping it.
+		// Sound on plays the background music, and sound off stops it.
 		if (PlayerPrefs.GetInt(Utils.Sound)==1) {
 				BG_music.Play();
 			} else {
-					BG_music.mute=true;
+					BG_music.Stop();
 				}
 		
 		

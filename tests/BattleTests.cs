@@ -169,6 +169,15 @@ public class BattleTests : SceneTest
         PlayerPrefs.SetInt(Utils.PLAYERSCORE, 6);
         Host.Frames(1000);
         Assert.Equal(5, GameObject.FindGameObjectsWithTag("Enemy").Length);
+
+        // Past score 20, spawns below the cap come 2 s apart.
+        PlayerPrefs.SetInt(Utils.PLAYERSCORE, 21);
+        foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy"))
+            Object.Destroy(enemy);
+        Host.Frames(200);
+        Assert.Single(GameObject.FindGameObjectsWithTag("Enemy"));
+        Host.Frames(100);
+        Assert.Equal(2, GameObject.FindGameObjectsWithTag("Enemy").Length);
     }
 
     [Fact]

@@ -208,7 +208,6 @@ public class MenuTests : SceneTest
         Tap(tanks.GetComponent<GUITexture>());
         Assert.Equal("GARAGE", Application.loadedLevelName);
         Assert.Equal("Tanks", PlayerPrefs.GetString(Utils.SELECTEDBTN));
-        Assert.True(tanks.BG_music.mute);
 
         rate.SendMessage("OnMouseUp");
         Assert.Contains("details?id=", Host.openedURL);
@@ -224,13 +223,24 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J2_SavedSoundOffStartsSilentAndEscapeQuits()
+    public void J2_SavedSoundOffStartsSilentStaysSoThroughMenuClicksAndEscapeQuits()
     {
+        PlayerPrefs.SetInt(Utils.SET, 1);
         PlayerPrefs.SetInt(Utils.Sound, 0);
         var sound = SoundButton(out Texture2D on, out Texture2D off);
         Host.Frame();
         Assert.Same(off, sound.btns_gui.texture);
         Assert.False(sound.BG_music.isPlaying);
+
+        // A click on Rate keeps the music silent; sound turned back on is heard.
+        var rate = MenuButton(mainmenu.Status.Rate);
+        rate.BG_music = sound.BG_music;
+        Host.Frame();
+        rate.SendMessage("OnMouseUp");
+        Assert.False(sound.BG_music.isPlaying);
+        Tap(sound.btns_gui);
+        Assert.True(sound.BG_music.isPlaying);
+        Assert.False(sound.BG_music.mute);
 
         Host.TapKey(KeyCode.Escape);
         Host.Frame();

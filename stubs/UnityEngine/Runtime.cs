@@ -226,7 +226,7 @@ namespace UnityEngine
 
     public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow, W, A, S, D, Escape, Home }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended, Canceled }
 
     public struct Touch
     {

@@ -324,10 +324,11 @@ public class MoveTankC : MonoBehaviour
 		
 		//For the animators ot play when space bar is clicked
 		if(Input.GetButtonDown("Fire1")||CrossPlatformInput.GetButton("Fire1")){
-			// Each press schedules its own shot reloadtime seconds later; holding the Fire1
-			// virtual button schedules one every frame. Invoke finds fire by name, so renaming it
-			// stops firing without a compile error.
-			Invoke("fire", reloadtime);
+			// A press schedules a shot reloadtime seconds later unless one is still pending, so
+			// holding the Fire1 virtual button fires once per reload. Invoke finds fire by name,
+			// so renaming it stops firing without a compile error.
+			if(!IsInvoking("fire"))
+				Invoke("fire", reloadtime);
 			
 		}
 	}

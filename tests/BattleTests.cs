@@ -146,6 +146,13 @@ public class BattleTests : SceneTest
         Host.Frames(31);
         Assert.Equal(2, GameObject.FindGameObjectsWithTag("Ball").Length);
         Assert.True(tank.fire_sound.isPlaying);
+
+        // Held for 1.2 s, Fire1 fires once per 0.6 s reload, not once a frame.
+        CrossPlatformInput.SetButton("Fire1", true);
+        Host.Frames(60);
+        CrossPlatformInput.SetButton("Fire1", false);
+        Host.Frames(40);
+        Assert.Equal(4, GameObject.FindGameObjectsWithTag("Ball").Length);
     }
 
     [Fact]

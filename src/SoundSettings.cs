@@ -29,7 +29,7 @@ public class SoundSettings : MonoBehaviour {
 	
 	void play_btn_sound()
 	{
-		if(PlayerPrefs.GetInt(Utils.Sound)==1)
+		if(PlayerPrefs.GetInt(Utils.Sound,1)==1)
 		{
 			
 			audio_source.Play();
@@ -67,7 +67,8 @@ public class SoundSettings : MonoBehaviour {
 	
 	void ActionUp()
 	{				
-		if(PlayerPrefs.GetInt(Utils.Sound)==1)
+		// A missing key reads as 1 here too, so the first tap on a fresh install turns sound off.
+		if(PlayerPrefs.GetInt(Utils.Sound,1)==1)
 		{
 			PlayerPrefs.SetInt(Utils.Sound,0);
 			btns_gui.GetComponent<GUITexture>().texture = btns_texture[1];

@@ -54,7 +54,6 @@ public class MenuTests : SceneTest
     [Fact]
     public void J2_ReleaseOnSoundButtonFlipsSoundIconAndMusic()
     {
-        PlayerPrefs.SetInt(Utils.Sound, 1); // as the first launch writes it
         var sound = SoundButton(out Texture2D on, out Texture2D off);
         Host.Frame();
         Assert.Same(on, sound.btns_gui.texture);

@@ -275,18 +275,21 @@ public class SelectTank : MonoBehaviour
 				
 				// Tank 1 needs at least 250 total kills and costs 2500 money; tank 2 needs 500
 				// kills and costs 5000. With 3000 money, buying tank 1 leaves 500. The money is
-				// taken before the status is set.
+				// taken before the status is set; then the tank is redrawn with its bars and made
+				// the current one.
 				if (tank_no == 1 && PlayerPrefs.GetInt(Utils.KILL_COUNT)>= 250) {//show unlock text ===if visible
 					if (PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR) >=2500) {//actions to unlock the tanks
 						PlayerPrefs.SetInt(Utils.TOTAL_DOLLAR,PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR)- 2500);
 						PlayerPrefs.SetString(Utils.TankB_STATUS, "UnLocked");
 						tanklock[0].SetActive(false);
+						ActiveTank();
 					}
 					
 				} else if (tank_no == 2 && PlayerPrefs.GetInt(Utils.KILL_COUNT)>= 500 && PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR) >=5000) {
 					PlayerPrefs.SetInt(Utils.TOTAL_DOLLAR,PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR)- 5000);
 					PlayerPrefs.SetString(Utils.TankC_STATUS, "UnLocked");
 					tanklock[1].SetActive(false);
+					ActiveTank();
 				}
 			}
 			

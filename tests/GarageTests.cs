@@ -169,6 +169,8 @@ public class GarageTests : SceneTest
         Assert.Equal(500, PlayerPrefs.GetInt(Utils.TOTAL_DOLLAR));
         Assert.Equal("UnLocked", PlayerPrefs.GetString(Utils.TankB_STATUS));
         Assert.False(garage[0].tanklock[0].activeSelf);
+        Assert.True(garage[0].bars.activeSelf);
+        Assert.Equal("Al_Khalid", PlayerPrefs.GetString(Utils.CurrentTANK));
 
         // Tank 2 needs 500 kills as well as 5000 money.
         PlayerPrefs.SetInt(Utils.TOTAL_DOLLAR, 6000);

@@ -144,8 +144,9 @@ public class SelectMission : MonoBehaviour {
 	/// made in both places.
 	/// </summary>
 	private void ActionUp() { 
+			// Music already playing goes on; Play would restart it.
 			if (PlayerPrefs.GetInt(Utils.Sound) == 1) {
-				BG_music.Play();
+				if (!BG_music.isPlaying) BG_music.Play();
 			} else {
 				BG_music.Stop();
 			}

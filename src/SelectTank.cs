@@ -145,12 +145,12 @@ public class SelectTank : MonoBehaviour
 		
 	}
 	/// <summary>
-	/// The music is restarted here, not btn_sound, so a button press replays the background track.
+	/// With sound on a press plays btn_sound; with sound off the music is stopped.
 	/// </summary>
 	void play_btn_sound(){
 		
 		if(PlayerPrefs.GetInt(Utils.Sound)==1){
-			BG_music.Play ();
+			btn_sound.Play ();
 		}
 		else
 		{
@@ -237,8 +237,9 @@ public class SelectTank : MonoBehaviour
 		}
 
 	private void ActionUp() {//code is common for mobile and desktop	
+		// Music already playing goes on; Play would restart it.
 		if(PlayerPrefs.GetInt(Utils.Sound)==1){
-			BG_music.Play ();
+			if (!BG_music.isPlaying) BG_music.Play ();
 		}
 		// tank_no is reloaded from PlayerPrefs because a different button instance may have
 		// changed TANK_NO.

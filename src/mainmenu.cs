@@ -151,9 +151,10 @@ public class mainmenu : MonoBehaviour {
 		
 		
 
-		// Sound on plays the background music, and sound off stops it.
+		// Sound on plays the background music (going on if it already plays), and sound off
+		// stops it.
 		if (PlayerPrefs.GetInt(Utils.Sound)==1) {
-				BG_music.Play();
+				if (!BG_music.isPlaying) BG_music.Play();
 			} else {
 					BG_music.Stop();
 				}

@@ -74,8 +74,8 @@ public class UpgradeBtn : MonoBehaviour {
                 // Alpha 0.5 is the normal look for a button that can still be upgraded. Alpha
                 // 0.094 is the dimmed look used elsewhere, so these two values must stay distinct.
                 upgrade_btns_disable[0].color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-                // upgradestatus is one flag shared by all four stats. Each check below overwrites
-                // it, so after this block it holds the result of the reload check alone.
+                // Each check below overwrites upgradestatus; the end of Start sets it from this
+                // button's own stat, as its alpha then shows.
                 upgradestatus = true;
             }
             else
@@ -580,6 +580,7 @@ public class UpgradeBtn : MonoBehaviour {
                 Dollars_To_Upgrade_bar[3].text = string.Empty;
             }
         }
+        upgradestatus = upgrade_btns_disable[(int)btns].color.a == 0.5f; // this button's own stat
     }
 
     /// <summary>
@@ -1551,5 +1552,6 @@ public class UpgradeBtn : MonoBehaviour {
                 upgradestatus = false;
             }
         }
+        upgradestatus = upgrade_btns_disable[(int)btns].color.a == 0.5f; // this button's own stat
     }
 }

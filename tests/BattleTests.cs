@@ -4,7 +4,7 @@ using Xunit;
 public class BattleTests : SceneTest
 {
     [Fact]
-    public void J16_FiveBallHitsKillOnceAndPayByTheCurrentTanksArmour()
+    public void FiveBallHitsKillOnceAndPayByTheCurrentTanksArmour()
     {
         PlayerPrefs.SetString(Utils.CurrentTANK, "Al_Khalid");
         PlayerPrefs.SetFloat(Utils.TANKB_ARMOR_BAR, 50);
@@ -59,7 +59,7 @@ public class BattleTests : SceneTest
     }
 
     [Fact]
-    public void J17_EnemyFireCostsHitPointsByArmourAndDeathEndsTheGame()
+    public void EnemyFireCostsHitPointsByArmourAndDeathEndsTheGame()
     {
         PlayerPrefs.SetFloat(Utils.DAMAGE_BAR, 100);
         PlayerHealth health = Player();
@@ -95,7 +95,7 @@ public class BattleTests : SceneTest
     }
 
     [Fact]
-    public void J11_TurretTurnsAndGunTiltsWithinItsLimits()
+    public void TurretTurnsAndGunTiltsWithinItsLimits()
     {
         var turret = new GameObject("Turret").AddComponent<MoveTurretC>();
         var gun = new GameObject("Gun").AddComponent<MoveGunC>();
@@ -118,7 +118,7 @@ public class BattleTests : SceneTest
     }
 
     [Fact]
-    public void J12_Fire1FiresAfterTheUpgradedReloadTime()
+    public void Fire1FiresAfterTheUpgradedReloadTime()
     {
         PlayerPrefs.SetFloat(Utils.RELOAD_BAR, 50);
         MoveTankC tank = PlayerTank();
@@ -156,7 +156,7 @@ public class BattleTests : SceneTest
     }
 
     [Fact]
-    public void J14_EnemiesSpawnEverySpawnTimeUpToTheCap()
+    public void EnemiesSpawnEverySpawnTimeUpToTheCap()
     {
         PlayerPrefs.SetString(Utils.CURRENT_MISSION, "Mission1");
         var create = new GameObject("EnemyCreate").AddComponent<EnemyCreate>();
@@ -188,7 +188,7 @@ public class BattleTests : SceneTest
     }
 
     [Fact]
-    public void J15_EnemyClosesInHoldsAtFifteenAndFiresEveryFourSeconds()
+    public void EnemyClosesInHoldsAtFifteenAndFiresEveryFourSeconds()
     {
         PlayerPrefs.SetInt(Utils.Sound, 1);
         new GameObject("Player").tag = "Player";
@@ -216,7 +216,7 @@ public class BattleTests : SceneTest
     }
 
     [Fact]
-    public void J16_LeopardAtFullDamageKillsInOneHitAndOnlyBallsHurt()
+    public void LeopardAtFullDamageKillsInOneHitAndOnlyBallsHurt()
     {
         PlayerPrefs.SetString(Utils.CurrentTANK, "Leopard_2A7");
         PlayerPrefs.SetFloat(Utils.TANKC_DAMAGE_BAR, 100);
@@ -236,7 +236,7 @@ public class BattleTests : SceneTest
     }
 
     [Fact]
-    public void J17_PickupsHealOnlyWithRegenerationAfterTheDelayAndPowerUpsSpawnWhileHurt()
+    public void PickupsHealOnlyWithRegenerationAfterTheDelayAndPowerUpsSpawnWhileHurt()
     {
         PlayerPrefs.SetInt(Utils.BESTSCORE, 9);
         PlayerHealth health = Player();

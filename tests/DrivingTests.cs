@@ -4,7 +4,7 @@ using Xunit;
 public class DrivingTests : SceneTest
 {
     [Fact]
-    public void J10_UpArrowSpeedsUpToUpgradedTopSpeedAndReleaseCoastsToRest()
+    public void UpArrowSpeedsUpToUpgradedTopSpeedAndReleaseCoastsToRest()
     {
         PlayerPrefs.SetFloat(Utils.SPEED_BAR, 50);
         var tank = PlayerTank();
@@ -26,7 +26,7 @@ public class DrivingTests : SceneTest
     }
 
     [Fact]
-    public void J13_FingerDraggedRightOnPositionalPadTurnsTankRight()
+    public void FingerDraggedRightOnPositionalPadTurnsTankRight()
     {
         var pad = Gui("Pad", 0, 0, 200, 200).gameObject.AddComponent<TouchPadPositional>();
         var tank = PlayerTank();
@@ -47,7 +47,7 @@ public class DrivingTests : SceneTest
     }
 
     [Fact]
-    public void J10_ReverseSteersTheOtherWayAndEachTankHasItsOwnSpeedLevel()
+    public void ReverseSteersTheOtherWayAndEachTankHasItsOwnSpeedLevel()
     {
         PlayerPrefs.SetString(Utils.CurrentTANK, "Al_Khalid");
         PlayerPrefs.SetFloat(Utils.TANKB_SPEED_BAR, 100);
@@ -71,7 +71,7 @@ public class DrivingTests : SceneTest
     }
 
     [Fact]
-    public void J13_RelativePadMeasuresFromTheTouchAndSwipePadEasesBack()
+    public void RelativePadMeasuresFromTheTouchAndSwipePadEasesBack()
     {
         var relative = Gui("Relative", 0, 0, 200, 200).gameObject.AddComponent<TouchPadRelativePositional>();
         Host.SetTouches(Finger(TouchPhase.Began, new Vector2(20, 150)));

@@ -4,7 +4,7 @@ using Xunit;
 public class GarageTests : SceneTest
 {
     [Fact]
-    public void J9_EachTankWearsItsOwnTextureOnItsThreeParts()
+    public void EachTankWearsItsOwnTextureOnItsThreeParts()
     {
         var textures = new Texture[] { new Texture2D(), new Texture2D(), new Texture2D() };
         string[] names = { "Panzer", "Al_Khalid", "Leopard_2A7" };
@@ -57,7 +57,7 @@ public class GarageTests : SceneTest
     }
 
     [Fact]
-    public void J7_UpgradeBuysAStepForTheCurrentTankOnly()
+    public void UpgradeBuysAStepForTheCurrentTankOnly()
     {
         PlayerPrefs.SetString(Utils.CurrentTANK, "Al_Khalid");
         PlayerPrefs.SetString(Utils.TankB_STATUS, "UnLocked");
@@ -116,7 +116,7 @@ public class GarageTests : SceneTest
     }
 
     [Fact]
-    public void J5_NextAndBackBrowseTheTanks()
+    public void NextAndBackBrowseTheTanks()
     {
         PlayerPrefs.SetString(Utils.TankC_STATUS, "UnLocked");
         PlayerPrefs.SetFloat(Utils.TANKC_SPEED_BAR, 75);
@@ -152,7 +152,7 @@ public class GarageTests : SceneTest
     }
 
     [Fact]
-    public void J6_UnlockTakesTheMoneyOnceAtTheThresholds()
+    public void UnlockTakesTheMoneyOnceAtTheThresholds()
     {
         PlayerPrefs.SetInt(Utils.KILL_COUNT, 250);
         PlayerPrefs.SetInt(Utils.TOTAL_DOLLAR, 3000);
@@ -185,7 +185,7 @@ public class GarageTests : SceneTest
     }
 
     [Fact]
-    public void J5_OnAndroidTheGarageTakesTouchesNotTheMouseAndEscapeGoesHome()
+    public void OnAndroidTheGarageTakesTouchesNotTheMouseAndEscapeGoesHome()
     {
         Host.SetPlatform(RuntimePlatform.Android);
         SelectTank[] garage = Garage();
@@ -201,7 +201,7 @@ public class GarageTests : SceneTest
     }
 
     [Fact]
-    public void J7_PricesFollowLevelsAndUnaffordableOrMaxedStatsDim()
+    public void PricesFollowLevelsAndUnaffordableOrMaxedStatsDim()
     {
         PlayerPrefs.SetString(Utils.CurrentTANK, "Panzer");
         PlayerPrefs.SetFloat(Utils.ARMOR_BAR, 75);

@@ -16,7 +16,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J1_FirstLaunchWritesDefaultsOnceAndPlayLoadsSelectMission()
+    public void FirstLaunchWritesDefaultsOnceAndPlayLoadsSelectMission()
     {
         var play = MenuButton(mainmenu.Status.Play);
         Host.Frame();
@@ -52,7 +52,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J2_ReleaseOnSoundButtonFlipsSoundIconAndMusic()
+    public void ReleaseOnSoundButtonFlipsSoundIconAndMusic()
     {
         var sound = SoundButton(out Texture2D on, out Texture2D off);
         Host.Frame();
@@ -71,7 +71,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J3_TabNamedInSelectedBtnShowsItsSelectedTexture()
+    public void TabNamedInSelectedBtnShowsItsSelectedTexture()
     {
         var tabs = new[] { new GameObject("Tanks"), new GameObject("Mission") };
         var highlight = tabs[0].AddComponent<SelectedBtn>();
@@ -91,7 +91,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J4_LabelsShowSavedTotalsAndFollowThem()
+    public void LabelsShowSavedTotalsAndFollowThem()
     {
         PlayerPrefs.SetInt(Utils.TOTAL_DOLLAR, 300);
         PlayerPrefs.SetInt(Utils.BESTSCORE, 9);
@@ -169,7 +169,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J8_MissionsUnlockByKillsAndOnlyUnlockedOnesLoad()
+    public void MissionsUnlockByKillsAndOnlyUnlockedOnesLoad()
     {
         PlayerPrefs.SetString(Utils.CURRENT_MISSION, "Mission2");
         PlayerPrefs.SetInt(Utils.MISSION1_KILL_COUNT, 5);
@@ -192,7 +192,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J1_EachMenuButtonGoesToItsSceneOrLinkAndSoundOffSilencesMusic()
+    public void EachMenuButtonGoesToItsSceneOrLinkAndSoundOffSilencesMusic()
     {
         PlayerPrefs.SetInt(Utils.SET, 1);
         PlayerPrefs.SetInt(Utils.Sound, 0);
@@ -222,7 +222,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J2_SavedSoundOffStartsSilentStaysSoThroughMenuClicksAndEscapeQuits()
+    public void SavedSoundOffStartsSilentStaysSoThroughMenuClicksAndEscapeQuits()
     {
         PlayerPrefs.SetInt(Utils.SET, 1);
         PlayerPrefs.SetInt(Utils.Sound, 0);
@@ -247,7 +247,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J8_FirstMissionAlwaysLoadsWithoutRequirementWindowAndEscapeGoesHome()
+    public void FirstMissionAlwaysLoadsWithoutRequirementWindowAndEscapeGoesHome()
     {
         SelectMission[] buttons = MissionButtons();
         Host.Frame();

@@ -24,7 +24,7 @@ public class MissionUiTests : SceneTest
     }
 
     [Fact]
-    public void J18_LockedNextMissionShowsRequirementAndReachingTheTargetUnlocksIt()
+    public void LockedNextMissionShowsRequirementAndReachingTheTargetUnlocksIt()
     {
         Application.LoadLevel("Mission2");
         Host.Frame();
@@ -74,7 +74,7 @@ public class MissionUiTests : SceneTest
     }
 
     [Fact]
-    public void J19_GameButtonsPauseResumeAndLoadScenes()
+    public void GameButtonsPauseResumeAndLoadScenes()
     {
         Application.LoadLevel("Mission2");
         Host.Frame();
@@ -108,7 +108,7 @@ public class MissionUiTests : SceneTest
     }
 
     [Fact]
-    public void J20_ResetPutsThePlayerUprightAtTheResetPoint()
+    public void ResetPutsThePlayerUprightAtTheResetPoint()
     {
         var player = new GameObject("Player");
         player.tag = "Player";
@@ -125,7 +125,7 @@ public class MissionUiTests : SceneTest
     }
 
     [Fact]
-    public void J21_FireButtonShowsPressedWhileTouchedAndEscapeLeaves()
+    public void FireButtonShowsPressedWhileTouchedAndEscapeLeaves()
     {
         var fire = Gui("Fire").gameObject.AddComponent<Fire>();
         fire.normal_texture = new Texture2D();
@@ -144,7 +144,7 @@ public class MissionUiTests : SceneTest
     }
 
     [Fact]
-    public void J22_BarKeepsItsLayoutOnAnotherScreenAndIsNmbrPercentWide()
+    public void BarKeepsItsLayoutOnAnotherScreenAndIsNmbrPercentWide()
     {
         Host.SetScreen(1600, 960);
         var bar = new GameObject("Bar").AddComponent<BarC>();

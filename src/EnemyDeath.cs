@@ -138,7 +138,7 @@ public class EnemyDeath : MonoBehaviour {
 						// Integer Random.Range excludes the upper bound: x and z fall in -10..9
 						// and y in 10..99, so the push always has an upward part.
 						Vector3 fall = new Vector3(Random.Range(-10,10),Random.Range(10,100),Random.Range(-10,10));
-						child.gameObject.GetComponent<Rigidbody>().AddForce(fall*1);
+						child.gameObject.GetComponent<Rigidbody>().AddForce(fall);
 						
 					}
 				}

@@ -293,9 +293,8 @@ public class PlayerHealth : MonoBehaviour {
 				// Random.Range with ints excludes the maximum: Powertype is 0 to 2, so two in
 				// three calls spawn, and the offset is 20 to 59, added equally to x and z.
 				int Powertype = Random.Range (0, 3);
-				int Xzcor = Random.Range (20, 60);
-				float PowerUpSpawn = Xzcor;
-				Vector3 v = new Vector3 (Player.transform.position.x + PowerUpSpawn, Player.transform.position.y + 1.5f, Player.transform.position.z + PowerUpSpawn);
+				float offset = Random.Range (20, 60);
+				Vector3 v = new Vector3 (Player.transform.position.x + offset, Player.transform.position.y + 1.5f, Player.transform.position.z + offset);
 
 				if (Powertype != 0) {
 						GameObject[] totalFulls = GameObject.FindGameObjectsWithTag ("Healfull");

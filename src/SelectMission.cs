@@ -26,9 +26,6 @@ public class SelectMission : MonoBehaviour {
 	public GameObject[] Missionlock;
 	#endregion
 
-	public SelectMission() {
-	}
-
 	private void Start() {
 			
 			if (PlayerPrefs.GetInt(Utils.Sound) == 1) {

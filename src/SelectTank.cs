@@ -64,10 +64,10 @@ public class SelectTank : MonoBehaviour
 			
 			// Stat bars scale on x by the stored value divided by 100, so a stored 75 gives a
 			// scale of 0.75; a missing key reads as 0 and gives an empty bar.
-			Armor_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.ARMOR_BAR) / 100, 1, 1);
-			Speed_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.SPEED_BAR) / 100, 1, 1);
-			Damage_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.DAMAGE_BAR) / 100, 1, 1);
-			ReloadTime_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.RELOAD_BAR) / 100, 1, 1);
+			Armor_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.ARMOR_BAR) / 100, 1, 1);
+			Speed_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.SPEED_BAR) / 100, 1, 1);
+			Damage_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.DAMAGE_BAR) / 100, 1, 1);
+			ReloadTime_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.RELOAD_BAR) / 100, 1, 1);
 			//unlock tanks text disable on pansar tank 
 			tanklock[0].SetActive(false);
 			tanklock[1].SetActive(false);
@@ -105,10 +105,10 @@ public class SelectTank : MonoBehaviour
 				tanklock[0].SetActive(false);
 				tanklock[1].SetActive(false);
 				bars.SetActive(true);
-				Armor_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKB_ARMOR_BAR) / 100, 1, 1);
-				Speed_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKB_SPEED_BAR) / 100, 1, 1);
-				Damage_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKB_DAMAGE_BAR) / 100, 1, 1);
-				ReloadTime_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKB_RELOAD_BAR) / 100, 1, 1);
+				Armor_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKB_ARMOR_BAR) / 100, 1, 1);
+				Speed_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKB_SPEED_BAR) / 100, 1, 1);
+				Damage_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKB_DAMAGE_BAR) / 100, 1, 1);
+				ReloadTime_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKB_RELOAD_BAR) / 100, 1, 1);
 				
 				PlayerPrefs.SetString(Utils.CurrentTANK, "Al_Khalid");
 			}
@@ -131,10 +131,10 @@ public class SelectTank : MonoBehaviour
 				
 				
 				bars.SetActive(true);
-				Armor_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKC_ARMOR_BAR) / 100, 1, 1);
-				Speed_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKC_SPEED_BAR) / 100, 1, 1);
-				Damage_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKC_DAMAGE_BAR) / 100, 1, 1);
-				ReloadTime_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKC_RELOAD_BAR) / 100, 1, 1);
+				Armor_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKC_ARMOR_BAR) / 100, 1, 1);
+				Speed_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKC_SPEED_BAR) / 100, 1, 1);
+				Damage_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKC_DAMAGE_BAR) / 100, 1, 1);
+				ReloadTime_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKC_RELOAD_BAR) / 100, 1, 1);
 				tanklock[0].SetActive(false);
 				tanklock[1].SetActive(false);
 				PlayerPrefs.SetString(Utils.CurrentTANK, "Leopard_2A7");
@@ -164,7 +164,7 @@ public class SelectTank : MonoBehaviour
 			
 				for ( int i  = 0; i< Input.touchCount; i++) {
 					
-					Touch touch = UnityEngine.Input.GetTouch(i);
+					Touch touch = Input.GetTouch(i);
 					
 					// check mobil touchBegan 
 					
@@ -343,10 +343,10 @@ public class SelectTank : MonoBehaviour
 			bars.SetActive(true);
 			
 			
-			Armor_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.ARMOR_BAR) / 100, 1, 1);
-			Speed_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.SPEED_BAR) / 100, 1, 1);
-			Damage_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.DAMAGE_BAR) / 100, 1, 1);
-			ReloadTime_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.RELOAD_BAR) / 100, 1, 1);
+			Armor_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.ARMOR_BAR) / 100, 1, 1);
+			Speed_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.SPEED_BAR) / 100, 1, 1);
+			Damage_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.DAMAGE_BAR) / 100, 1, 1);
+			ReloadTime_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.RELOAD_BAR) / 100, 1, 1);
 			tanklock[0].SetActive(false);
 			tanklock[1].SetActive(false);
 			PlayerPrefs.SetString(Utils.TankA_STATUS, "UnLocked");
@@ -365,10 +365,10 @@ public class SelectTank : MonoBehaviour
 				tanklock[1].SetActive(false);
 
 				bars.SetActive(true);
-				Armor_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKB_ARMOR_BAR) / 100, 1, 1);
-				Speed_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKB_SPEED_BAR) / 100, 1, 1);
-				Damage_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKB_DAMAGE_BAR) / 100, 1, 1);
-				ReloadTime_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKB_RELOAD_BAR) / 100, 1, 1);
+				Armor_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKB_ARMOR_BAR) / 100, 1, 1);
+				Speed_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKB_SPEED_BAR) / 100, 1, 1);
+				Damage_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKB_DAMAGE_BAR) / 100, 1, 1);
+				ReloadTime_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKB_RELOAD_BAR) / 100, 1, 1);
 				
 				PlayerPrefs.SetString(Utils.CurrentTANK, "Al_Khalid");
 			}
@@ -386,10 +386,10 @@ public class SelectTank : MonoBehaviour
 			} else {
 				bars.SetActive(true);
 				
-				Armor_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKC_ARMOR_BAR) / 100, 1, 1);
-				Speed_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKC_SPEED_BAR) / 100, 1, 1);
-				Damage_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKC_DAMAGE_BAR) / 100, 1, 1);
-				ReloadTime_bar.transform.localScale = new Vector3(1.0f * PlayerPrefs.GetFloat(Utils.TANKC_RELOAD_BAR) / 100, 1, 1);
+				Armor_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKC_ARMOR_BAR) / 100, 1, 1);
+				Speed_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKC_SPEED_BAR) / 100, 1, 1);
+				Damage_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKC_DAMAGE_BAR) / 100, 1, 1);
+				ReloadTime_bar.transform.localScale = new Vector3(PlayerPrefs.GetFloat(Utils.TANKC_RELOAD_BAR) / 100, 1, 1);
 				tanklock[0].SetActive(false);
 				tanklock[1].SetActive(false);
 				PlayerPrefs.SetString(Utils.CurrentTANK, "Leopard_2A7");

@@ -14,8 +14,6 @@ public class SoundSettings : MonoBehaviour {
 	void Start()
 	{
 		// A missing key reads as 1, so a fresh install starts with sound on.
-		int sound = PlayerPrefs.GetInt(Utils.Sound,1);
-		
 		if(PlayerPrefs.GetInt(Utils.Sound,1)==1)
 		{
 			btns_gui.GetComponent<GUITexture>().texture = btns_texture[0];

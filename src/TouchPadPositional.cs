@@ -10,7 +10,7 @@ public class TouchPadPositional : TouchPad
 		{
 			// Offset from the pad centre, scaled and doubled; e.g. 50 px right with
 			// sensitivityRelativeX 100 gives 1.
-			Vector2 _pos = new Vector2(((float)touch.position.x - touchZoneRect.center.x) / sensitivityRelativeX,((float)touch.position.y - touchZoneRect.center.y) / sensitivityRelativeY)*2f;
+			Vector2 _pos = new Vector2((touch.position.x - touchZoneRect.center.x) / sensitivityRelativeX,(touch.position.y - touchZoneRect.center.y) / sensitivityRelativeY)*2f;
 			
 			// Eases toward the target each frame, then each enabled axis is clamped to -1..1.
 			Vector2 _smoothpos = Vector2.Lerp(position, _pos*sensitivity, Time.deltaTime*interpolateTime);

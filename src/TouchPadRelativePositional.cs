@@ -13,7 +13,7 @@ public class TouchPadRelativePositional :  TouchPad
 		if(touch.phase == TouchPhase.Began)
 			touchStart = touch.position;
 		
-		Vector2 _pos = new Vector2(((float)touch.position.x - touchStart.x) / sensitivityRelativeX,((float)touch.position.y - touchStart.y) / sensitivityRelativeY);
+		Vector2 _pos = new Vector2((touch.position.x - touchStart.x) / sensitivityRelativeX,(touch.position.y - touchStart.y) / sensitivityRelativeY);
 		
 		// E.g. a 30 px drag with sensitivityRelativeX 60 and sensitivity 1 gives a target of 1.
 		Vector2 _smoothpos = Vector2.Lerp(position, _pos*sensitivity*2f, Time.deltaTime*interpolateTime);

@@ -42,20 +42,16 @@ public class TouchPadSwipe : TouchPad
 		{
 			if(useX)
 			{
-				float temp = touchDelta.x * sensitivity;
-				position.x = temp;
+				position.x = touchDelta.x * sensitivity;
 			}
 			
 			if(useY)
 			{
-				float temp = touchDelta.y * sensitivity;
-				position.y = temp;
+				position.y = touchDelta.y * sensitivity;
 			}
 		}
 		
 		// Assign
-		lastTouchPos = touch.position;
-		
 		lastTouchPos = touch.position;
 		
 		if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)

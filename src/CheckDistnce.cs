@@ -11,7 +11,7 @@ public class CheckDistnce : MonoBehaviour {
     public Transform spawnPoint;
 	public GameObject bulletObject;
 	public GameObject fireEffect;
-	private float timedley;
+	private float nextFireTime;
     // Use this for initialization
     void Start()
     {
@@ -32,7 +32,7 @@ public class CheckDistnce : MonoBehaviour {
             // current rotation.
             transform.rotation = Quaternion.Slerp(enemyrotation.transform.rotation, targetRotation, Time.deltaTime * 2);
             /*Fire Control*/
-            if (dist <= 25 && Time.time > timedley)
+            if (dist <= 25 && Time.time > nextFireTime)
             {
                 fire();
 				// Sound plays only when the saved setting is exactly 1.
@@ -41,7 +41,7 @@ public class CheckDistnce : MonoBehaviour {
 					fire_sound.Play();
 				}
                 // Allows at most one shot every 4 seconds.
-                timedley = Time.time + 4;
+                nextFireTime = Time.time + 4;
             }
         }
     }

@@ -6,7 +6,7 @@ public class EnemyCreate : MonoBehaviour {
     public Transform[] spawnPoints;         // An array of the spawn points this enemy can spawn from.
 	private GameObject[] enemyinscene;
     private int spawnPointIndex;
-	private int envir_enemy=3;
+	private int maxEnemies=3;
 	void Start()
 	{
 		// First spawn comes after spawnTime seconds; each Spawn schedules the next.
@@ -24,11 +24,11 @@ public class EnemyCreate : MonoBehaviour {
         // Mission1.
         if(PlayerPrefs.GetInt(Utils.PLAYERSCORE) > 5 || PlayerPrefs.GetString(Utils.CURRENT_MISSION) != "Mission1")
         {
-            envir_enemy = 5;
+            maxEnemies = 5;
         }
         // Counts live Enemy-tagged objects on each tick; nothing spawns while the cap is reached.
         enemyinscene = GameObject.FindGameObjectsWithTag("Enemy");
-        if (enemyinscene.Length < envir_enemy)
+        if (enemyinscene.Length < maxEnemies)
         {
             // Find a random index between zero and one less than the number of spawn points.
             spawnPointIndex = Random.Range(0, spawnPoints.Length);
